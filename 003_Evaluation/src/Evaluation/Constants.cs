@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 
 using CenterSpace.NMath.Core;
-using CenterSpace.NMath.Matrix;
 
 
 using Analytics;

@@ -1,7 +1,6 @@
 using System;
 
 using CenterSpace.NMath.Core;
-using CenterSpace.NMath.Matrix;
 
 using Analytics;
 using Analytics.Functions;

@@ -1,7 +1,6 @@
 using System;
 using Analytics;
 using CenterSpace.NMath.Core;
-using CenterSpace.NMath.Matrix;
  
 namespace NMathAnalytics.Evaluation {
  

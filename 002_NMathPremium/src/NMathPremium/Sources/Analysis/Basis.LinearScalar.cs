@@ -17,11 +17,11 @@ namespace NMathAnalytics.Analysis
 
         protected override int GetOrder()
         {
-            return Utilities.SafeArrayLength(fbasis);
+            return Analytics.Utilities.SafeArrayLength(fbasis);
         }
         protected override int GetDimension()
         {
-            return Utilities.SafeArrayLength(variables);
+            return Analytics.Utilities.SafeArrayLength(variables);
         }
         protected override Mathematics.ValueType GetVariableType()
         {
@@ -30,7 +30,7 @@ namespace NMathAnalytics.Analysis
         protected override void BuildExpression()
         {
             expression = String.Empty;
-            int n = Utilities.SafeArrayLength(fbasis);
+            int n = Analytics.Utilities.SafeArrayLength(fbasis);
             if (n == 0) return;
             string C = coefficients[0];
             List<BaseExpression> l = new List<BaseExpression>();
@@ -41,7 +41,7 @@ namespace NMathAnalytics.Analysis
                 BaseExpression ba = BaseExpression.Build(a);
                 l.Add(ProductExpression.MakeProduct(ba, bx));
             }
-            BaseExpression x = BinaryOperationsExpression.MakeBinary(l, Utilities.GetOperatorSign(OperatorType.Summation));
+            BaseExpression x = BinaryOperationsExpression.MakeBinary(l, Analytics.Utilities.GetOperatorSign(OperatorType.Summation));
             expression = x.Reconstruct();
         }
         
@@ -72,7 +72,7 @@ namespace NMathAnalytics.Analysis
         {
             AssignVariableValues(vValues);
             AssignCoefficientValues(cValues);
-            int n = Utilities.SafeArrayLength(fformula);
+            int n = Analytics.Utilities.SafeArrayLength(fformula);
             DoubleVector basis = new DoubleVector(n, 0.0);
             for (int i = 0; i < n; i++) basis[i] = (double)fformula[i].Calculate();
             double result = NMathFunctions.Dot(cValues, basis);

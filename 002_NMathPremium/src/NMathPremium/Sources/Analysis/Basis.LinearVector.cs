@@ -42,7 +42,7 @@ namespace NMathAnalytics.Analysis
             ce.Simplify();
             fe.Simplify();
             List<BaseExpression> le = new List<BaseExpression>(new BaseExpression[] { ce, fe });
-            List<string> lo = new List<string>(new string[] { Utilities.GetOperatorSign(OperatorType.DotProduct) });
+            List<string> lo = new List<string>(new string[] { Analytics.Utilities.GetOperatorSign(OperatorType.DotProduct) });
             BaseExpression be = BaseExpression.CreateBinaryExpression(Symbols.NotDefinedSign, BinaryOperationType.DotProduct, lo, le);
             expression = be.Reconstruct();
         }

@@ -20,7 +20,7 @@ namespace NMathAnalytics.Analysis
         }
         protected override int GetOrder()
         {
-            return Utilities.SafeArrayLength(coefficients);
+            return Analytics.Utilities.SafeArrayLength(coefficients);
         }
         protected override Mathematics.ValueType GetCoefficientType()
         {

@@ -16,7 +16,7 @@ namespace NMathAnalytics.Analysis
 
         protected override int GetDimension()
         {
-            return Utilities.SafeArrayLength(variables);
+            return Analytics.Utilities.SafeArrayLength(variables);
         }
         protected override Mathematics.ValueType GetVariableType()
         {

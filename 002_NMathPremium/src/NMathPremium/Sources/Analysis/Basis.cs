@@ -64,7 +64,7 @@ namespace NMathAnalytics.Analysis
 		}
 		protected virtual int GetCount()
 		{
-			return Utilities.SafeArrayLength(fbasis);
+			return Analytics.Utilities.SafeArrayLength(fbasis);
 		}
 		protected virtual void AddParameters(Variable[] parameters)
 		{
@@ -102,13 +102,13 @@ namespace NMathAnalytics.Analysis
 		}
 		protected virtual void CreateVariables(string[] variables)
 		{
-			if (Utilities.SafeArrayLength(variables) > 0)
+			if (Analytics.Utilities.SafeArrayLength(variables) > 0)
 				BaseTranslator.CreateVariables(translator, variables, GetVariableType());
 			this.variables = variables;
 		}
 		protected virtual void CreateCoefficients(string[] coefficients)
 		{
-			if (Utilities.SafeArrayLength(coefficients) > 0)
+			if (Analytics.Utilities.SafeArrayLength(coefficients) > 0)
 				BaseTranslator.CreateVariables(translator, coefficients, GetCoefficientType());
 			this.coefficients = coefficients;
 		}
@@ -167,15 +167,15 @@ namespace NMathAnalytics.Analysis
 			s += "Order: " + Order + Environment.NewLine;
 			s += "Dimension: " + Dimension;
 			string L = String.Empty;
-			int n = Utilities.SafeArrayLength(variables);
+			int n = Analytics.Utilities.SafeArrayLength(variables);
 			for (int i = 0; i < n; i++) L += variables[i] + " ";
 			if (!String.IsNullOrEmpty(L)) s += Environment.NewLine + "Variables: " + L;
 			L = String.Empty;
-			n = Utilities.SafeArrayLength(coefficients);
+			n = Analytics.Utilities.SafeArrayLength(coefficients);
 			for (int i = 0; i < n; i++) L += coefficients[i] + " ";
 			if (!String.IsNullOrEmpty(L)) s += Environment.NewLine + "Coefficients: " + L;
 			L = String.Empty;
-			n = Utilities.SafeArrayLength(parameters);
+			n = Analytics.Utilities.SafeArrayLength(parameters);
 			for (int i = 0; i < n; i++)
 			{
 				Variable v = translator.Variables[parameters[i]];
@@ -183,7 +183,7 @@ namespace NMathAnalytics.Analysis
 			}
 			if (!String.IsNullOrEmpty(L)) s += Environment.NewLine + "Parameters: " + L;
 			L = String.Empty;
-			n = Utilities.SafeArrayLength(fbasis);
+			n = Analytics.Utilities.SafeArrayLength(fbasis);
 			for (int i = 0; i < n; i++) L += Environment.NewLine + fbasis[i];
 			if (!String.IsNullOrEmpty(L)) s += Environment.NewLine + "Functions: " + L;
 			s += Environment.NewLine + "Expression: " + expression;

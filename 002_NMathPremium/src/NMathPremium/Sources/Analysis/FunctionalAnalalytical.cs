@@ -1,8 +1,6 @@
  using System;
 using NMathAnalytics.Evaluation;
-using CenterSpace.NMath.Analysis;
 using CenterSpace.NMath.Core;
-using CenterSpace.NMath.Optimization;
 using Analytics;
 using Analytics.Formulae;
 using Analytics.Variables;

@@ -1,6 +1,4 @@
 using CenterSpace.NMath.Core;
-using CenterSpace.NMath.Analysis;
-using CenterSpace.NMath.Stats;
 using Mathematics;
 using Analytics;
 using Analytics.Operators;
