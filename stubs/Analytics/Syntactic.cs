@@ -95,7 +95,7 @@ namespace Analytics.Syntactic
                     return ReadPrefix();
                 BaseExpression left = ReadBinary(level + 1);
                 OperatorType type;
-                while (Skip() && pos < text.Length && BinaryOperationsExpression.TryGetType(text[pos].ToString(), out type) &&
+                while (BinaryOperationsExpression.TryGetType(Peek().ToString(), out type) &&
                        BinaryOperationsExpression.Level(type) == level)
                 {
                     pos++;
@@ -106,9 +106,8 @@ namespace Analytics.Syntactic
 
             private BaseExpression ReadPrefix()
             {
-                Skip();
                 OperatorType type;
-                if (pos < text.Length && prefixes.TryGetValue(text[pos], out type))
+                if (prefixes.TryGetValue(Peek(), out type))
                 {
                     pos++;
                     return new UnaryExpression(type, ReadPrefix());
@@ -130,7 +129,6 @@ namespace Analytics.Syntactic
 
             private BaseExpression ReadOperand()
             {
-                Skip();
                 if (At('(') || At('|'))
                 {
                     bool absolute = text[pos++] == '|';
@@ -189,7 +187,7 @@ namespace Analytics.Syntactic
             private List<BaseExpression> ReadList(char close)
             {
                 List<BaseExpression> items = new List<BaseExpression>();
-                if (Skip() && At(close))
+                if (At(close))
                 {
                     pos++;
                     return items;
@@ -198,7 +196,6 @@ namespace Analytics.Syntactic
                 {
                     int start = pos;
                     BaseExpression e = ReadBinary(0);
-                    Skip();
                     items.Add(Checked(start, e));
                     if (At(','))
                     {
@@ -223,7 +220,6 @@ namespace Analytics.Syntactic
                     while (pos < text.Length && char.IsDigit(text[pos]))
                         pos++;
                     indexes.Add(pos > start ? Int32.Parse(text.Substring(start, pos - start), CultureInfo.InvariantCulture) : -1);
-                    Skip();
                 } while (At(','));
                 if (!At(']'))
                     throw Error("']' expected");
@@ -242,16 +238,24 @@ namespace Analytics.Syntactic
                 return (char.IsLetterOrDigit(c) || c == '_' || Symbols.SubscriptDigits.IndexOf(c) >= 0) && c != 'Δ';
             }
 
-            private bool Skip()
+            private void Skip()
             {
                 while (pos < text.Length && char.IsWhiteSpace(text[pos]))
                     pos++;
-                return true;
+            }
+
+            /// <summary>
+            /// The next sign after white space, or '\0' at the end.
+            /// </summary>
+            private char Peek()
+            {
+                Skip();
+                return pos < text.Length ? text[pos] : '\0';
             }
 
             private bool At(char c)
             {
-                return Skip() && pos < text.Length && text[pos] == c;
+                return Peek() == c;
             }
 
             private FormatException Error(string message)
@@ -532,18 +536,18 @@ namespace Analytics.Syntactic
             {
                 { "sin", u => Call("cos", u) },
                 { "cos", u => Negate(Call("sin", u)) },
-                { "tan", u => Combine(OperatorType.Divide, Number(1), Combine(OperatorType.Power, Call("cos", u), Number(2))) },
+                { "tan", u => Reciprocal(Combine(OperatorType.Power, Call("cos", u), Number(2))) },
                 { "sinh", u => Call("cosh", u) },
                 { "cosh", u => Call("sinh", u) },
-                { "tanh", u => Combine(OperatorType.Divide, Number(1), Combine(OperatorType.Power, Call("cosh", u), Number(2))) },
-                { "arcsin", u => Combine(OperatorType.Divide, Number(1), Call("sqrt", Combine(OperatorType.Subtract, Number(1), Combine(OperatorType.Power, u, Number(2))))) },
-                { "arccos", u => Negate(Combine(OperatorType.Divide, Number(1), Call("sqrt", Combine(OperatorType.Subtract, Number(1), Combine(OperatorType.Power, u, Number(2)))))) },
-                { "arctan", u => Combine(OperatorType.Divide, Number(1), Combine(OperatorType.Add, Number(1), Combine(OperatorType.Power, u, Number(2)))) },
+                { "tanh", u => Reciprocal(Combine(OperatorType.Power, Call("cosh", u), Number(2))) },
+                { "arcsin", u => Reciprocal(Call("sqrt", Combine(OperatorType.Subtract, Number(1), Combine(OperatorType.Power, u, Number(2))))) },
+                { "arccos", u => Negate(derivatives["arcsin"](u)) },
+                { "arctan", u => Reciprocal(Combine(OperatorType.Add, Number(1), Combine(OperatorType.Power, u, Number(2)))) },
                 { Symbols.Exponent, u => Call(Symbols.Exponent, u) },
-                { "ln", u => Combine(OperatorType.Divide, Number(1), u) },
-                { "lg", u => Combine(OperatorType.Divide, Number(1), Combine(OperatorType.Multiply, u, Call("ln", Number(10)))) },
-                { "lb", u => Combine(OperatorType.Divide, Number(1), Combine(OperatorType.Multiply, u, Call("ln", Number(2)))) },
-                { "sqrt", u => Combine(OperatorType.Divide, Number(1), Combine(OperatorType.Multiply, Number(2), Call("sqrt", u))) }
+                { "ln", u => Reciprocal(u) },
+                { "lg", u => LogarithmDerivative(u, Number(10)) },
+                { "lb", u => LogarithmDerivative(u, Number(2)) },
+                { "sqrt", u => Reciprocal(Combine(OperatorType.Multiply, Number(2), Call("sqrt", u))) }
             };
 
         private readonly string name;
@@ -560,6 +564,19 @@ namespace Analytics.Syntactic
         internal override int Precedence
         {
             get { return OperandLevel; }
+        }
+
+        private static BaseExpression Reciprocal(BaseExpression e)
+        {
+            return Combine(OperatorType.Divide, Number(1), e);
+        }
+
+        /// <summary>
+        /// d/du of the logarithm of u to the base b: 1/(u*ln(b)).
+        /// </summary>
+        private static BaseExpression LogarithmDerivative(BaseExpression u, BaseExpression b)
+        {
+            return Reciprocal(Combine(OperatorType.Multiply, u, Call("ln", b)));
         }
 
         public override string Reconstruct()
@@ -584,7 +601,7 @@ namespace Analytics.Syntactic
             if (parameters.Count == 0 && derivatives.TryGetValue(name, out derivative))
                 outer = derivative(u);
             else if (parameters.Count == 1 && name == "log")
-                outer = Combine(OperatorType.Divide, Number(1), Combine(OperatorType.Multiply, u, Call("ln", parameters[0])));
+                outer = LogarithmDerivative(u, parameters[0]);
             else
                 throw new NotSupportedException("No derivative of " + Reconstruct() + ".");
             return Combine(OperatorType.Multiply, outer, u.Derive(variable));
