@@ -187,7 +187,7 @@ namespace Analytics.Syntactic
             private List<BaseExpression> ReadList(char close)
             {
                 List<BaseExpression> items = new List<BaseExpression>();
-                if (At(close))
+                if (close != '|' && At(close))
                 {
                     pos++;
                     return items;
@@ -600,7 +600,7 @@ namespace Analytics.Syntactic
             BaseExpression u = arguments[0];
             if (parameters.Count == 0 && derivatives.TryGetValue(name, out derivative))
                 outer = derivative(u);
-            else if (parameters.Count == 1 && name == "log")
+            else if (parameters.Count == 1 && name == "log" && parameters[0].Derive(variable).IsNumber(0))
                 outer = LogarithmDerivative(u, parameters[0]);
             else
                 throw new NotSupportedException("No derivative of " + Reconstruct() + ".");
