@@ -58,6 +58,8 @@ namespace NMathAnalytics.Tests
             Given.Real(t.Calculate("Im(2+3i)"), 3);
             Given.Real(t.Calculate("arg(i)"), Math.PI / 2);
             Given.Complex(t.Calculate("ln(i)"), 0, Math.PI / 2);
+            System.Numerics.Complex log = System.Numerics.Complex.Log(-2) / System.Numerics.Complex.Log(new System.Numerics.Complex(1, 1));
+            Given.Complex(t.Calculate("log{1+i}(-2)"), log.Real, log.Imaginary);
             Given.Complex(t.Calculate("2^(1+i)"), 2 * Math.Cos(Math.Log(2)), 2 * Math.Sin(Math.Log(2)));
             Assert.Equal(true, t.Calculate("(1+i)≈(1+i)"));
             Given.Complex(t.Calculate("z^2"), -7, 24);

@@ -275,7 +275,7 @@ namespace NMathAnalytics.Evaluation
     {
         protected override DoubleComplex Func(DoubleComplex p, double x)
         {
-            return NMathFunctions.Log(x) / NMathFunctions.Log(p);
+            return NMathFunctions.Log(new DoubleComplex(x, 0)) / NMathFunctions.Log(p);
         }
 
         protected override string GetName()
