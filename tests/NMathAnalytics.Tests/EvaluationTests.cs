@@ -113,6 +113,9 @@ namespace NMathAnalytics.Tests
         [InlineData("-2.5i", 0, -2.5)]
         [InlineData("1e-3+2i", 0.001, 2)]
         [InlineData("2-1e-3i", 2, -0.001)]
+        [InlineData("+2-3i", 2, -3)]
+        [InlineData("1e+3-2i", 1000, -2)]
+        [InlineData("+2-1e-3i", 2, -0.001)]
         public void IsComplexReadsComplexLiterals(string text, double real, double imag)
         {
             DoubleComplex c;

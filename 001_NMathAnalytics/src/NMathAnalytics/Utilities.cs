@@ -73,8 +73,8 @@ namespace NMathAnalytics
 
                     if (isComplex)
                     {   // look for the plus/minus sign separating the real and imaginary parts
-                        int exponentIndex = value.LastIndexOf(PlusSymbol); /* if >= 0 then exponent was positive and found */
-                        if (exponentIndex < 0)
+                        int exponentIndex = value.LastIndexOf(PlusSymbol); /* if >= 0 then a plus sign was found */
+                        if (exponentIndex < value.LastIndexOf(MinusSymbol)) /* a later minus sign separates */
                             exponentIndex = value.LastIndexOf(MinusSymbol);
 
                         // -- still not found ? maybe there's exponent notation in the real part
@@ -85,8 +85,8 @@ namespace NMathAnalytics
                             // restart the search before the exponent sign
                             exponentIndex = value.LastIndexOf(PlusSymbol, basePointer-1, basePointer);
 
-                            // -- still not found ? have another look
-                            if (exponentIndex < 0)
+                            // -- a later minus sign ? it separates
+                            if (exponentIndex < value.LastIndexOf(MinusSymbol, basePointer - 1, basePointer))
                                 exponentIndex = value.LastIndexOf(MinusSymbol, basePointer - 1, basePointer);
                         }
 
