@@ -61,6 +61,23 @@ namespace NMathAnalytics.Tests
         }
 
         [Fact]
+        public void ConstructedBasesWriteNumbersInAnyCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("sv-SE");
+            try
+            {
+                Assert.Equal(3, new Polynomial("x", "C", 3, Indexing.Negative).F(V(2), V(1, 2, 4)), 1e-12);
+                Assert.Equal(3.5, new GeneralizedExponential("x", "C", 3, 2.0, Indexing.Mixed).F(V(1), V(1, 1, 1)), 1e-12);
+                Assert.Equal(3.718281828459045, new ExponentBasis("x", "C", 2).F(V(1), V(1, 1)), 1e-12);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void LinearVectorBasisThroughASubclass()
         {
             SquareBasis b = new SquareBasis();

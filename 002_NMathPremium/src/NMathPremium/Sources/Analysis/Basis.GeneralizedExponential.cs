@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Analytics.Variables;
 using Analytics.Formulae;
 using Analytics;
@@ -25,7 +26,7 @@ namespace NMathAnalytics.Analysis
 		{
 			if (order == 0) return null;
 			string[] functions = new string[order];
-			BaseExpression bx = new LiteralExpression(exponentBase.ToString());
+			BaseExpression bx = new LiteralExpression(exponentBase.ToString(CultureInfo.InvariantCulture));
 			Expression exp = variables[0];
 			Expression ebase = bx.Reconstruct();
 			for (int i = 0; i < order; i++)
@@ -40,7 +41,7 @@ namespace NMathAnalytics.Analysis
 						p = (i + 1) / 2;
 						if (i % 2 == 0) p = -p;
 					}
-					Expression ep = p.ToString();
+					Expression ep = p.ToString(CultureInfo.InvariantCulture);
 					functions[i] = (string)(ebase^(ep*exp));
 				}
 			}

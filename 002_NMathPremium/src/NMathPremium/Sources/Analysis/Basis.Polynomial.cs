@@ -1,3 +1,4 @@
+using System.Globalization;
 using Analytics.Variables;
 using Analytics.Formulae;
 using Analytics;
@@ -34,7 +35,7 @@ namespace NMathAnalytics.Analysis
 						j = (i + 1) / 2;
 						if (i % 2 == 0) j = -j;
 					}
-					Expression ep = j.ToString();
+					Expression ep = j.ToString(CultureInfo.InvariantCulture);
 					functions[i] = (string)(exp^ep);
 				}
 			}
