@@ -73,21 +73,16 @@ namespace NMathAnalytics
 
                     if (isComplex)
                     {   // look for the plus/minus sign separating the real and imaginary parts
-                        int exponentIndex = value.LastIndexOf(PlusSymbol); /* if >= 0 then a plus sign was found */
-                        if (exponentIndex < value.LastIndexOf(MinusSymbol)) /* a later minus sign separates */
-                            exponentIndex = value.LastIndexOf(MinusSymbol);
+                        int exponentIndex = Math.Max(value.LastIndexOf(PlusSymbol), value.LastIndexOf(MinusSymbol)); /* the later sign separates */
 
                         // -- still not found ? maybe there's exponent notation in the real part
                         if (exponentIndex > 0 && Parser.IsExponentSign(value, exponentIndex))
                         {
                             int basePointer = exponentIndex;
 
-                            // restart the search before the exponent sign
-                            exponentIndex = value.LastIndexOf(PlusSymbol, basePointer-1, basePointer);
-
-                            // -- a later minus sign ? it separates
-                            if (exponentIndex < value.LastIndexOf(MinusSymbol, basePointer - 1, basePointer))
-                                exponentIndex = value.LastIndexOf(MinusSymbol, basePointer - 1, basePointer);
+                            // restart the search before the exponent sign, the later sign separates
+                            exponentIndex = Math.Max(value.LastIndexOf(PlusSymbol, basePointer-1, basePointer),
+                                                     value.LastIndexOf(MinusSymbol, basePointer - 1, basePointer));
                         }
 
                         string realPart = String.Empty;
