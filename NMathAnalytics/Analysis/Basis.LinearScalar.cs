@@ -41,7 +41,7 @@ namespace NMathAnalytics.Analysis
                 BaseExpression ba = BaseExpression.Build(a);
                 l.Add(ProductExpression.MakeProduct(ba, bx));
             }
-            BaseExpression x = BinaryOperationsExpression.MakeBinary(l, Analytics.Utilities.GetOperatorSign(OperatorType.Summation));
+            BaseExpression x = BinaryOperationsExpression.MakeBinary(l, Analytics.Utilities.GetOperatorSign(OperatorType.Add));
             expression = x.Reconstruct();
         }
         

@@ -8,17 +8,17 @@ namespace NMathAnalytics.Evaluation
         public override void Register(OperationSet target)
         {
             RegisterUnary<DoubleVector, DoubleVector>(
-                OperatorType.UnaryMinus,
+                OperatorType.Negative,
                 x => -x,
                 Operations.CreateRealVector,
                 target);
             RegisterUnary<DoubleVector, DoubleVector>(
-                OperatorType.Square,
+                OperatorType.Root,
                 x => NMathFunctions.Sqrt(x),
                 Operations.CreateRealVector,
                 target);
             RegisterUnary<DoubleVector, DoubleVector>(
-                OperatorType.Abs,
+                OperatorType.Absolute,
                 x => NMathFunctions.Abs(x),
                 Operations.CreateRealVector,
                 target);
@@ -62,17 +62,17 @@ namespace NMathAnalytics.Evaluation
                 Operations.CreateRealVector,
                 target);
             RegisterBinary<DoubleVector, DoubleVector, DoubleVector>(
-                OperatorType.Times,
+                OperatorType.Multiply,
                 (x, y) => x * y,
                 Operations.CreateRealVector,
                 target);
             RegisterBinary1Scalar<double, DoubleVector, DoubleVector>(
-                OperatorType.Times,
+                OperatorType.Multiply,
                 (x, y) => x * y,
                 Operations.CreateRealVector,
                 target);
             RegisterBinary2Scalar<DoubleVector, double, DoubleVector>(
-                OperatorType.Times,
+                OperatorType.Multiply,
                 (x, y) => x * y,
                 Operations.CreateRealVector,
                 target);
@@ -109,17 +109,17 @@ namespace NMathAnalytics.Evaluation
             RegisterOperator(typeof(RealVectorDot), target);
 
             RegisterUnary<DoubleMatrix, DoubleMatrix>(
-                OperatorType.UnaryMinus,
+                OperatorType.Negative,
                 x => -x,
                 Operations.CreateRealMatrix,
                 target);
             RegisterUnary<DoubleMatrix, DoubleMatrix>(
-                OperatorType.Square,
+                OperatorType.Root,
                 x => NMathFunctions.Sqrt(x),
                 Operations.CreateRealMatrix,
                 target);
             RegisterUnary<DoubleMatrix, DoubleMatrix>(
-                OperatorType.Abs,
+                OperatorType.Absolute,
                 x => NMathFunctions.Abs(x),
                 Operations.CreateRealMatrix,
                 target);
@@ -169,17 +169,17 @@ namespace NMathAnalytics.Evaluation
                 Operations.CreateRealMatrix,
                 target);
             RegisterBinary<DoubleMatrix, DoubleMatrix, DoubleMatrix>(
-                OperatorType.Times,
+                OperatorType.Multiply,
                 (x, y) => x * y,
                 Operations.CreateRealMatrix,
                 target);
             RegisterBinary1Scalar<double, DoubleMatrix, DoubleMatrix>(
-                OperatorType.Times,
+                OperatorType.Multiply,
                 (x, y) => x * y,
                 Operations.CreateRealMatrix,
                 target);
             RegisterBinary2Scalar<DoubleMatrix, double, DoubleMatrix>(
-                OperatorType.Times,
+                OperatorType.Multiply,
                 (x, y) => x * y,
                 Operations.CreateRealMatrix,
                 target);

@@ -6,13 +6,12 @@ using System.Globalization;
 namespace Analytics
 {
     /// <summary>
-    /// The operators of the formula syntax. Names that the library uses for one operator are aliases.
+    /// The operators of the formula syntax.
     /// </summary>
     public enum OperatorType
     {
         Add, Subtract, Multiply, Divide, Power, DotProduct, Approximately,
-        Negative, Root, Absolute, Sum, Product, Determinant, Conjugate, Factorial, Transpose,
-        Summation = Add, Times = Multiply, UnaryMinus = Negative, Square = Root, Abs = Absolute
+        Negative, Root, Absolute, Sum, Product, Determinant, Conjugate, Factorial, Transpose
     }
 
     public enum BinaryOperationType
