@@ -66,33 +66,33 @@ namespace NMathAnalytics
                 }
                 else
                 {   // -- string of more than one character, must end with the imaginary symbol
-                    char exponent = value[value.Length - 2];
+                    char beforeImaginary = value[value.Length - 2];
 
                     isComplex =  value[value.Length - 1] == ImaginarySymbol &&
-                                 (char.IsDigit(exponent) || exponent == PlusSymbol || exponent == MinusSymbol);
+                                 (char.IsDigit(beforeImaginary) || beforeImaginary == PlusSymbol || beforeImaginary == MinusSymbol);
 
                     if (isComplex)
                     {   // look for the plus/minus sign separating the real and imaginary parts
-                        int exponentIndex = Math.Max(value.LastIndexOf(PlusSymbol), value.LastIndexOf(MinusSymbol)); /* the later sign separates */
+                        int separatorIndex = Math.Max(value.LastIndexOf(PlusSymbol), value.LastIndexOf(MinusSymbol)); /* the later sign separates */
 
                         // -- still not found ? maybe there's exponent notation in the real part
-                        if (exponentIndex > 0 && Parser.IsExponentSign(value, exponentIndex))
+                        if (separatorIndex > 0 && Parser.IsExponentSign(value, separatorIndex))
                         {
-                            int basePointer = exponentIndex;
+                            int exponentSignIndex = separatorIndex;
 
                             // restart the search before the exponent sign, the later sign separates
-                            exponentIndex = Math.Max(value.LastIndexOf(PlusSymbol, basePointer-1, basePointer),
-                                                     value.LastIndexOf(MinusSymbol, basePointer - 1, basePointer));
+                            separatorIndex = Math.Max(value.LastIndexOf(PlusSymbol, exponentSignIndex-1, exponentSignIndex),
+                                                     value.LastIndexOf(MinusSymbol, exponentSignIndex - 1, exponentSignIndex));
                         }
 
                         string realPart = String.Empty;
                         string imaginaryPart = String.Empty;
 
-                        // -- found a valid position of exponent
-                        if (exponentIndex > 0)
+                        // -- found a valid position of the separating sign
+                        if (separatorIndex > 0)
                         {   // -- split the number
-                            realPart = value.Substring(0, exponentIndex);
-                            imaginaryPart = value.Substring(exponentIndex, value.Length - exponentIndex - 1);
+                            realPart = value.Substring(0, separatorIndex);
+                            imaginaryPart = value.Substring(separatorIndex, value.Length - separatorIndex - 1);
                         }
                         else
                         {  // -- only the imaginary part is defined

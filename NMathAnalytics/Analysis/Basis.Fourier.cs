@@ -25,8 +25,8 @@ namespace NMathAnalytics.Analysis
 			if (order == 0) return null;
 			string[] functions = new string[order];
 			BaseExpression bx = BaseExpression.Build("2*Pi/" + parameters[0]);
-			Expression exp = variables[0];
-			Expression period = bx.Reconstruct();
+			Expression x = variables[0];
+			Expression frequency = bx.Reconstruct();
 			for (int i = 0; i < order; i++)
 			{
 				if (i == 0) functions[i] = Symbols.UnitString;
@@ -41,7 +41,7 @@ namespace NMathAnalytics.Analysis
 						if (i % 2 == 0) fname = "cos";
 					}
 					Expression ei = ip.ToString();
-					functions[i] = Builder.BuildFunction(fname, null, new List<string>() { (string)(period * (ei * exp)) });
+					functions[i] = Builder.BuildFunction(fname, null, new List<string>() { (string)(frequency * (ei * x)) });
 				}
 			}
 			return functions;
@@ -65,8 +65,8 @@ namespace NMathAnalytics.Analysis
 			evenness = even;
 			Variable lv = new RealVariable("L", period);
 			AddParameters(new Variable[] { lv });
-			string[] fbasis = Construct(order);
-			CreateBasis(fbasis);
+			string[] functions = Construct(order);
+			CreateBasis(functions);
 			BuildExpression();
 		}
 

@@ -28,8 +28,8 @@ namespace NMathAnalytics.Analysis
 			string[] functions = new string[order];
 			Expression x = variables[0];
 			Expression y = variables[1];
-			Expression per1 = BaseExpression.Build("2*Pi/" + parameters[0]).Reconstruct();
-			Expression per2 = BaseExpression.Build("2*Pi/" + parameters[1]).Reconstruct();
+			Expression frequency1 = BaseExpression.Build("2*Pi/" + parameters[0]).Reconstruct();
+			Expression frequency2 = BaseExpression.Build("2*Pi/" + parameters[1]).Reconstruct();
 
 			int p = order / 2;
 			if (p < 3) p = order;
@@ -57,8 +57,8 @@ namespace NMathAnalytics.Analysis
 				}
 				Expression ei = ihx.ToString();
 				Expression ej = ihy.ToString();
-				Ex[i] = Builder.BuildFunction(fx, null, new List<string>() { (string)(per1 * (ei * x)) });
-				Ey[i] = Builder.BuildFunction(fy, null, new List<string>() { (string)(per2 * (ej * y)) });
+				Ex[i] = Builder.BuildFunction(fx, null, new List<string>() { (string)(frequency1 * (ei * x)) });
+				Ey[i] = Builder.BuildFunction(fy, null, new List<string>() { (string)(frequency2 * (ej * y)) });
 			}
 			functions[0] = Symbols.UnitString;
 			p = 1;
@@ -105,8 +105,8 @@ namespace NMathAnalytics.Analysis
 			Variable lv1 = new RealVariable("L1", period1);
 			Variable lv2 = new RealVariable("L2", period2);
 			AddParameters(new Variable[] { lv1, lv2 });
-			string[] fbasis = Construct(order);
-			CreateBasis(fbasis);
+			string[] functions = Construct(order);
+			CreateBasis(functions);
 			BuildExpression();
 		}
 		#endregion

@@ -27,7 +27,7 @@ namespace NMathAnalytics.Analysis
 			if (order == 0) return null;
 			string[] functions = new string[order];
 			BaseExpression bx = new LiteralExpression(exponentBase.ToString(CultureInfo.InvariantCulture));
-			Expression exp = variables[0];
+			Expression x = variables[0];
 			Expression ebase = bx.Reconstruct();
 			for (int i = 0; i < order; i++)
 			{
@@ -42,7 +42,7 @@ namespace NMathAnalytics.Analysis
 						if (i % 2 == 0) p = -p;
 					}
 					Expression ep = p.ToString(CultureInfo.InvariantCulture);
-					functions[i] = (string)(ebase^(ep*exp));
+					functions[i] = (string)(ebase^(ep*x));
 				}
 			}
 			return functions;
@@ -56,8 +56,8 @@ namespace NMathAnalytics.Analysis
 		{
 			exponentBase = eBase;
 			powerIndexing = indexing;
-			string[] fbasis = Construct(order);
-			CreateBasis(fbasis);
+			string[] functions = Construct(order);
+			CreateBasis(functions);
 			BuildExpression();
 		}
 

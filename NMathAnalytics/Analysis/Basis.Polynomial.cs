@@ -22,7 +22,7 @@ namespace NMathAnalytics.Analysis
 		{
 			if (order == 0) return null;
 			string[] functions = new string[order];
-			Expression exp = variables[0];
+			Expression x = variables[0];
 			for (int i = 0; i < order; i++)
 			{
 				if (i == 0) functions[i] = Symbols.UnitString;
@@ -36,7 +36,7 @@ namespace NMathAnalytics.Analysis
 						if (i % 2 == 0) j = -j;
 					}
 					Expression ep = j.ToString(CultureInfo.InvariantCulture);
-					functions[i] = (string)(exp^ep);
+					functions[i] = (string)(x^ep);
 				}
 			}
 			return functions;
@@ -55,8 +55,8 @@ namespace NMathAnalytics.Analysis
 		public Polynomial(string v, string coefficient, int order, Mathematics.Indexing indexing) : base(v, coefficient, 0)
 		{
 			powerIndexing = indexing;
-			string[] fbasis = Construct(order);
-			CreateBasis(fbasis);
+			string[] functions = Construct(order);
+			CreateBasis(functions);
 			BuildExpression();
 		}
 

@@ -24,16 +24,16 @@ namespace NMathAnalytics.Analysis
 
             Analytics.Expression v1 = variables[0];
             Analytics.Expression c1 = coefficients[0];
-            Analytics.Expression c2 = coefficients[1] * v1;
+            Analytics.Expression c2v1 = coefficients[1] * v1;
            
 
            
             Analytics.Expression v2 = variables[1];
             Analytics.Expression c3 = coefficients[2];
-            Analytics.Expression c4 = coefficients[3] * v2;
+            Analytics.Expression c4v2 = coefficients[3] * v2;
 
-            Analytics.Expression first = c1 * ((Analytics.Expression)Analytics.Symbols.EulerString ^ c2);
-             Analytics.Expression second =  c3 * ((Analytics.Expression)Analytics.Symbols.EulerString ^ c4);
+            Analytics.Expression first = c1 * ((Analytics.Expression)Analytics.Symbols.EulerString ^ c2v1);
+             Analytics.Expression second =  c3 * ((Analytics.Expression)Analytics.Symbols.EulerString ^ c4v2);
             
             string basis = first+second;
             return basis;

@@ -24,12 +24,12 @@ namespace NMathAnalytics.Analysis
                 return string.Empty;
 
             Analytics.Expression v = variables[0];
-            Analytics.Expression c1 = coefficients[0] * v;
-            Analytics.Expression c2 = coefficients[1] * v;
+            Analytics.Expression c1v = coefficients[0] * v;
+            Analytics.Expression c2v = coefficients[1] * v;
 
-            Analytics.Expression first = Builder.BuildFunction("sin", null, new List<string>(new string[]{c1}));
+            Analytics.Expression first = Builder.BuildFunction("sin", null, new List<string>(new string[]{c1v}));
 
-            Analytics.Expression second = (Analytics.Expression)Analytics.Symbols.EulerString ^ c2;
+            Analytics.Expression second = (Analytics.Expression)Analytics.Symbols.EulerString ^ c2v;
             string basis = first * second;
             return basis;
         }
