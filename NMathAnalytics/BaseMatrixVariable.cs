@@ -73,8 +73,7 @@ namespace NMathAnalytics
                 else
                 {
                     // return value
-                    object v = GetBaseValue(indexes);
-                    return v;
+                    return GetBaseValue(indexes);
                 }
             }
         } // GetItemValue

@@ -28,14 +28,12 @@ namespace NMathAnalytics
 
         protected override object GetRow(int index)
         {
-            ComplexVector row = (ComplexVector)data.Data.Row(index);
-            return row;
+            return (ComplexVector)data.Data.Row(index);
         } // GetRow
 
         protected override object GetColumn(int index)
         {
-            ComplexVector col = (ComplexVector)data.Data.Col(index);
-            return col;
+            return (ComplexVector)data.Data.Col(index);
         } // GetColumn
 
         protected override object GetBaseValue(int[] indexes)

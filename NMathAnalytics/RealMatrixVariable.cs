@@ -31,14 +31,12 @@ namespace NMathAnalytics
 
         protected override object GetRow(int index)
         {
-            RealVector row = (RealVector)data.Data.Row(index);
-            return row;
+            return (RealVector)data.Data.Row(index);
         } // GetRow
 
         protected override object GetColumn(int index)
         {
-            RealVector col = (RealVector)data.Data.Col(index);
-            return col;
+            return (RealVector)data.Data.Col(index);
         } // GetColumn
 
         protected override object GetBaseValue(int[] indexes)

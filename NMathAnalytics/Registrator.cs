@@ -16,16 +16,12 @@ namespace NMathAnalytics
 
         public static void RegisterOperator(Type oClass, OperationSet target)
         {
-            Operator theOperator = ClassFinder.InstantiateClass(oClass) as Operator;
-
-            target.Operators.Add(theOperator);
+            target.Operators.Add(ClassFinder.InstantiateClass(oClass) as Operator);
         } // RegisterOperator
 
         public static void RegisterFunction(Type fClass, OperationSet target)
         {
-            Function theFunction = ClassFinder.InstantiateClass(fClass) as Function;
-
-            target.Functions.Add(theFunction);
+            target.Functions.Add(ClassFinder.InstantiateClass(fClass) as Function);
         } // RegisterFunction
 
         public static void RegisterUnary<IT, RT>(OperatorType t,
@@ -76,61 +72,37 @@ namespace NMathAnalytics
         public static void RegisterSimple<IT, RT>(string aName, 
             Unary<IT, RT> func, Create<RT> create, OperationSet target)
         {
-            RuntimeSimpleFunction<IT, RT> nmf; 
-
-            nmf = new RuntimeSimpleFunction<IT, RT>(aName, func, create);
-
-            target.Functions.Add(nmf);
+            target.Functions.Add(new RuntimeSimpleFunction<IT, RT>(aName, func, create));
         } // RegisterSimple
 
         public static void RegisterSimpleScalarReturn<IT, RT>(string aName,
             Unary<IT, RT> func, OperationSet target)
         {
-            RuntimeScalarReturnFunction<IT, RT> nmf;
-
-            nmf = new RuntimeScalarReturnFunction<IT, RT>(aName, func);
-
-            target.Functions.Add(nmf);
+            target.Functions.Add(new RuntimeScalarReturnFunction<IT, RT>(aName, func));
         } // RegisterSimpleScalarReturn
 
         public static void RegisterBinary<IT1, IT2, RT>(string aName,
             Binary<IT1, IT2, RT> func, Create<RT> create, OperationSet target)
         {
-            RuntimeBinaryFunction<IT1, IT2, RT> nmf;
-
-            nmf = new RuntimeBinaryFunction<IT1, IT2, RT>(aName, func, create);
-
-            target.Functions.Add(nmf);
+            target.Functions.Add(new RuntimeBinaryFunction<IT1, IT2, RT>(aName, func, create));
         } // RegisterBinary
 
         public static void RegisterBinaryScalar1<IT1, IT2, RT>(string aName,
             Binary<IT1, IT2, RT> func, Create<RT> create, OperationSet target)
         {
-            RuntimeBinaryScalar1Function<IT1, IT2, RT> nmf;
-
-            nmf = new RuntimeBinaryScalar1Function<IT1, IT2, RT>(aName, func, create);
-
-            target.Functions.Add(nmf);
+            target.Functions.Add(new RuntimeBinaryScalar1Function<IT1, IT2, RT>(aName, func, create));
         } // RegisterBinaryScalar1
         
         public static void RegisterParametric<PT, AT, RT>(string aName, 
             Binary<PT, AT, RT> func, Create<RT> create, OperationSet target)
         {
-            RuntimeParametricFunction<PT, AT, RT> nmf;
-
-            nmf = new RuntimeParametricFunction<PT, AT, RT>(aName, func, create);
-
-            target.Functions.Add(nmf);
+            target.Functions.Add(new RuntimeParametricFunction<PT, AT, RT>(aName, func, create));
         } // RegisterParametric
 
         public static void RegisterScalarParametric<PT, AT, RT>(string aName, 
             Binary<PT, AT, RT> func, Create<RT> create, OperationSet target)
         {
-            RuntimeScalarParametricFunction<PT, AT, RT> nmf;
-
-            nmf = new RuntimeScalarParametricFunction<PT, AT, RT>(aName, func, create);
-
-            target.Functions.Add(nmf);
+            target.Functions.Add(new RuntimeScalarParametricFunction<PT, AT, RT>(aName, func, create));
         } // RegisterScalarParametric
     } // class Registrator
 } // namespace NMathAnalytics

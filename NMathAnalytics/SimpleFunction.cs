@@ -14,8 +14,7 @@ namespace NMathAnalytics
 
         protected override BaseArray<RT> Func(BaseArray<IT> x)
         {
-            BaseArray<RT> y = GetCreate()(GetFunc()(x.Data));
-            return y;
+            return GetCreate()(GetFunc()(x.Data));
         } // Func
     } // SimpleFunction
 
@@ -26,8 +25,7 @@ namespace NMathAnalytics
 
         protected override RT Func(BaseArray<IT> x)
         {
-            RT y = GetFunc()(x.Data);
-            return y;
+            return GetFunc()(x.Data);
         } // Func
     } // SimpleScalarReturnFunction
 
@@ -39,8 +37,7 @@ namespace NMathAnalytics
 
         protected override BaseArray<RT> Func(BaseArray<IT1> x1, BaseArray<IT2> x2)
         {
-            BaseArray<RT> y = GetCreate()(GetFunc()(x1.Data, x2.Data));
-            return y;
+            return GetCreate()(GetFunc()(x1.Data, x2.Data));
         } // Func
     } // BinaryFunction
 
@@ -52,8 +49,7 @@ namespace NMathAnalytics
 
         protected override BaseArray<RT> Func(IT1 x1, BaseArray<IT2> x2)
         {
-            BaseArray<RT> y = GetCreate()(GetFunc()(x1, x2.Data));
-            return y;
+            return GetCreate()(GetFunc()(x1, x2.Data));
         } // Func
     } // BinaryScalar1Function
 
@@ -71,8 +67,7 @@ namespace NMathAnalytics
 
         protected override BaseArray<RT> Func(BaseArray<PT> p, BaseArray<AT> x)
         {
-            BaseArray<RT> y = GetCreate()(GetFunc()(p.Data, x.Data));
-            return y;
+            return GetCreate()(GetFunc()(p.Data, x.Data));
         } // Func
     } // ParametricFunction
 
@@ -90,8 +85,7 @@ namespace NMathAnalytics
 
         protected override BaseArray<RT> Func(PT p, BaseArray<AT> x)
         {
-            BaseArray<RT> y = GetCreate()(GetFunc()(p, x.Data));
-            return y;
+            return GetCreate()(GetFunc()(p, x.Data));
         } // Func
     } // ScalarParametricFunction
 
@@ -100,7 +94,7 @@ namespace NMathAnalytics
     {
         protected override Create<DoubleVector> GetCreate()
         {
-            return new Create<DoubleVector>(Operations.CreateRealVector);
+            return Operations.CreateRealVector;
         } // GetCreate
     } // SimpleRealVectorFunction
 
@@ -109,7 +103,7 @@ namespace NMathAnalytics
     {
         protected override Create<DoubleVector> GetCreate()
         {
-            return new Create<DoubleVector>(Operations.CreateRealVector);
+            return Operations.CreateRealVector;
         } // GetCreate
     } // ScalarParametricRealVectorFunction
 
@@ -118,7 +112,7 @@ namespace NMathAnalytics
     {
         protected override Create<DoubleMatrix> GetCreate()
         {
-            return new Create<DoubleMatrix>(Operations.CreateRealMatrix);
+            return Operations.CreateRealMatrix;
         } // GetCreate
     } // SimpleRealMatrixFunction
 
@@ -127,7 +121,7 @@ namespace NMathAnalytics
     {
         protected override Create<DoubleMatrix> GetCreate()
         {
-            return new Create<DoubleMatrix>(Operations.CreateRealMatrix);
+            return Operations.CreateRealMatrix;
         } // GetCreate
     } // ScalarParametricRealMatrixFunction
 } // namespace NMathAnalytics

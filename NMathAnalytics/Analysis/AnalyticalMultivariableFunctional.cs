@@ -53,9 +53,7 @@ namespace NMathAnalytics.Analysis
 
 		public override double Evaluate(DoubleVector x)
 		{
-			double result = basis.F(x, null);
-
-			return result;
+			return basis.F(x, null);
 		}
 		
 		public override void Gradient(DoubleVector x, DoubleVector grad)

@@ -27,8 +27,7 @@ namespace NMathAnalytics.Analysis
 
 		protected virtual double F(double v)
 		{
-			double result = basis.F(new DoubleVector(new double[] { v}), null);
-			return result;
+			return basis.F(new DoubleVector(new double[] { v}), null);
 		}
 		/// <summary>
 		/// Calculates the derivative exprssion. This member shall be protected.
@@ -48,7 +47,7 @@ namespace NMathAnalytics.Analysis
 		/// </summary>
 		protected virtual void AssignFunctionData()
 		{
-			function_ = new Func<double, double>(F);
+			function_ = F;
 		}
 		/// <summary>
 		/// Constructs a function defined by the given expression and the list of constants.
@@ -89,8 +88,7 @@ namespace NMathAnalytics.Analysis
                 return base.Differentiate(x);
             Variable vv = basis.Evaluator.Variables[basis.Variables[0]];
             vv.Value = x;
-            double result = (double)dformula.Calculate();
-            return result;
+            return (double)dformula.Calculate();
         }
 
         #endregion

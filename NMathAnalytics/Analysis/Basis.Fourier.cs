@@ -41,7 +41,7 @@ namespace NMathAnalytics.Analysis
 						if (i % 2 == 0) fname = "cos";
 					}
 					Expression ei = ip.ToString();
-					functions[i] = Builder.BuildFunction(fname, null, new List<string>() { (string)(frequency * (ei * x)) });
+					functions[i] = Builder.BuildFunction(fname, null, new List<string>() { frequency * (ei * x) });
 				}
 			}
 			return functions;

@@ -57,8 +57,8 @@ namespace NMathAnalytics.Analysis
 				}
 				Expression ei = ihx.ToString();
 				Expression ej = ihy.ToString();
-				Ex[i] = Builder.BuildFunction(fx, null, new List<string>() { (string)(frequency1 * (ei * x)) });
-				Ey[i] = Builder.BuildFunction(fy, null, new List<string>() { (string)(frequency2 * (ej * y)) });
+				Ex[i] = Builder.BuildFunction(fx, null, new List<string>() { frequency1 * (ei * x) });
+				Ey[i] = Builder.BuildFunction(fy, null, new List<string>() { frequency2 * (ej * y) });
 			}
 			functions[0] = Symbols.UnitString;
 			p = 1;
@@ -66,12 +66,12 @@ namespace NMathAnalytics.Analysis
 			{
 				for (int j = 0; j <= i; j++)
 				{
-					functions[p] = (string)(Ex[i]*Ey[j]);
+					functions[p] = Ex[i]*Ey[j];
 					p++;
 					if (p >= order) break;
 					if (j != i)
 					{
-						functions[p] = (string)(Ex[j]*Ey[i]);
+						functions[p] = Ex[j]*Ey[i];
 						p++;
 						if (p >= order) break;
 					}

@@ -42,7 +42,7 @@ namespace NMathAnalytics.Analysis
 						if (i % 2 == 0) p = -p;
 					}
 					Expression ep = p.ToString(CultureInfo.InvariantCulture);
-					functions[i] = (string)(ebase^(ep*x));
+					functions[i] = ebase^(ep*x);
 				}
 			}
 			return functions;

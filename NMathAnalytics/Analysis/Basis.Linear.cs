@@ -42,8 +42,7 @@ namespace NMathAnalytics.Analysis
         {
             get {
                 AssignVariableValues(vValues);
-                double result = (double)fformula[index].Calculate();
-                return result;
+                return (double)fformula[index].Calculate();
             }
         }
 

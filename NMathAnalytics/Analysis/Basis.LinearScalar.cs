@@ -75,8 +75,7 @@ namespace NMathAnalytics.Analysis
             int n = Analytics.Utilities.SafeArrayLength(fformula);
             DoubleVector basis = new DoubleVector(n, 0.0);
             for (int i = 0; i < n; i++) basis[i] = (double)fformula[i].Calculate();
-            double result = NMathFunctions.Dot(cValues, basis);
-            return result;
+            return NMathFunctions.Dot(cValues, basis);
         }
 
         #endregion

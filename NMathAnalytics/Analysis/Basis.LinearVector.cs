@@ -61,8 +61,7 @@ namespace NMathAnalytics.Analysis
             AssignCoefficientValues(cValues);
             RealVector fv = (RealVector)fformula[0].Calculate();
             DoubleVector basis = fv.Data;
-            double result = NMathFunctions.Dot(cValues, basis);
-            return result;
+            return NMathFunctions.Dot(cValues, basis);
         }
 
         #endregion     

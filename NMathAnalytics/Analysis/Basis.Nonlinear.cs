@@ -50,8 +50,7 @@ namespace NMathAnalytics.Analysis
         {
             AssignVariableValues(vValues);
             AssignCoefficientValues(cValues);
-            double result = (double)fformula[0].Calculate();
-            return result;
+            return (double)fformula[0].Calculate();
         }
 
         #endregion

@@ -19,9 +19,8 @@ namespace NMathAnalytics.Analysis
 			if (variables == null || variables.Length == 0 || coefficients == null || coefficients.Length == 0) return String.Empty;
 			Expression v = variables[0];
 			Expression c1 = coefficients[0];
-			Expression c2x = (Expression)coefficients[1]*v;
-			Expression result = c1*((Expression)Symbols.EulerString^c2x);
-			return (string)result;
+			Expression c2x = coefficients[1]*v;
+			return c1*(Symbols.EulerString^c2x);
 		}
 
 		#endregion

@@ -36,7 +36,7 @@ namespace NMathAnalytics.Analysis
 						if (i % 2 == 0) j = -j;
 					}
 					Expression ep = j.ToString(CultureInfo.InvariantCulture);
-					functions[i] = (string)(x^ep);
+					functions[i] = x^ep;
 				}
 			}
 			return functions;

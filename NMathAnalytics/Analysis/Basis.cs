@@ -151,8 +151,7 @@ namespace NMathAnalytics.Analysis
 		public Variable Parameter(string pName)
 		{
 			if (parameters == null) return null;
-			Variable result = translator.Variables[pName];
-			return result;
+			return translator.Variables[pName];
 		}
 		public string Expression { get { return expression; } }
 		public BaseTranslator Evaluator { get { return translator; } }

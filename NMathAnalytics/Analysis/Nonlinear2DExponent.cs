@@ -32,8 +32,8 @@ namespace NMathAnalytics.Analysis
             Analytics.Expression c3 = coefficients[2];
             Analytics.Expression c4v2 = coefficients[3] * v2;
 
-            Analytics.Expression first = c1 * ((Analytics.Expression)Analytics.Symbols.EulerString ^ c2v1);
-             Analytics.Expression second =  c3 * ((Analytics.Expression)Analytics.Symbols.EulerString ^ c4v2);
+            Analytics.Expression first = c1 * (Analytics.Symbols.EulerString ^ c2v1);
+             Analytics.Expression second =  c3 * (Analytics.Symbols.EulerString ^ c4v2);
             
             string basis = first+second;
             return basis;

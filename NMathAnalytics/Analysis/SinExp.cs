@@ -29,7 +29,7 @@ namespace NMathAnalytics.Analysis
 
             Analytics.Expression first = Builder.BuildFunction("sin", null, new List<string>(new string[]{c1v}));
 
-            Analytics.Expression second = (Analytics.Expression)Analytics.Symbols.EulerString ^ c2v;
+            Analytics.Expression second = Analytics.Symbols.EulerString ^ c2v;
             string basis = first * second;
             return basis;
         }

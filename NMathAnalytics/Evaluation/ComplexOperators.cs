@@ -178,10 +178,8 @@ namespace NMathAnalytics.Evaluation
       protected override DoubleComplex TypedOperation( 
          BaseArray<DoubleComplexVector> operand1, BaseArray<DoubleComplexVector> operand2) 
       {
-         DoubleComplex result =
-            NMathFunctions.Dot(
+         return NMathFunctions.Dot(
                operand1.Data, NMathFunctions.Conj( operand2.Data ) );
-         return result;
       }
    }
 

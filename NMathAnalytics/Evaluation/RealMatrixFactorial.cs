@@ -19,7 +19,7 @@ namespace NMathAnalytics.Evaluation
     protected override BaseArray<DoubleMatrix> TypedOperation(
       BaseArray<DoubleMatrix> operand)
     {
-      BaseArray<DoubleMatrix> ret = Operations.CreateRealMatrix(
+      return Operations.CreateRealMatrix(
         operand.Data.Apply(v => 
         {
           Analytics.Utilities.CheckIntegerArgument(v, Sign);
@@ -28,7 +28,6 @@ namespace NMathAnalytics.Evaluation
           return Mathematics.Functions.Factorial(f);
         }
       ));
-      return ret;
     }
   }
 }

@@ -22,8 +22,7 @@ namespace NMathAnalytics.Evaluation
     protected override double TypedOperation(BaseArray<DoubleVector> operand1, 
       BaseArray<DoubleVector> operand2)
     {
-      double ret = NMathFunctions.Dot(operand1.Data, operand2.Data);
-      return ret;
+      return NMathFunctions.Dot(operand1.Data, operand2.Data);
     }
   }
 }

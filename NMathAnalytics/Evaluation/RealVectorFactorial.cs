@@ -19,7 +19,7 @@ namespace NMathAnalytics.Evaluation
     protected override BaseArray<DoubleVector> TypedOperation(
       BaseArray<DoubleVector> operand)
     {
-      BaseArray<DoubleVector> ret = Operations.CreateRealVector(
+      return Operations.CreateRealVector(
         operand.Data.Apply(u => 
         {
           Analytics.Utilities.CheckIntegerArgument(u, Sign);
@@ -28,7 +28,6 @@ namespace NMathAnalytics.Evaluation
           return Mathematics.Functions.Factorial(f);
         }
       ));
-      return ret;
     }
   }
 }

@@ -38,8 +38,7 @@ namespace NMathAnalytics.ODE
             vvar.Value = v;
             fvar.Value = f;
 
-            double ans = (double)this.dformula.Calculate();
-            return ans;
+            return (double)this.dformula.Calculate();
         }
 
         public string FunctionName { get { return this.fName; } }

@@ -69,7 +69,7 @@ namespace NMathAnalytics.Optimization {
 		protected virtual void AddParameterVariables(string[] pNames) {
 			this.pNames = pNames;
 			int m = pNames.Length;
-			for (int i = 0; i < m; i++) evaluator.Add(pNames[i], (double)(0));
+			for (int i = 0; i < m; i++) evaluator.Add(pNames[i], 0d);
 		}
 
 		/// <summary>
