@@ -78,7 +78,7 @@ namespace NMathAnalytics.Evaluation {
         "log", (b, x) => NMathFunctions.Log(x) / NMathFunctions.Log(b), 
         Operations.CreateComplexVector, target);
  
-      // Complex vector 2
+      // Complex vector parts, norm and creation
       RegisterSimple<DoubleComplexVector, DoubleVector>(
         "Re", NMathFunctions.Real, Operations.CreateRealVector, target);
       RegisterSimple<DoubleComplexVector, DoubleVector>(
@@ -95,14 +95,14 @@ namespace NMathAnalytics.Evaluation {
         "norm", x => x.TwoNorm(), target);
       RegisterFunction(typeof(ComplexVectorCreate), target);
  
-      // Complex vector 3
+      // Complex vector products and order
       RegisterBinary<DoubleComplexVector, DoubleComplexVector, DoubleComplexMatrix>(
         "Outer", (x, y) => NMathFunctions.OuterProduct(x, y), Operations.CreateComplexMatrix,
         target);
       RegisterSimple<DoubleComplexVector, DoubleComplexVector>(
         "Reverse", x => x.Reverse(), Operations.CreateComplexVector, target);
  
-      // Complex matrix 1
+      // Complex matrix functions
       RegisterSimple<DoubleComplexMatrix, DoubleComplexMatrix>(
         "sin", NMathFunctions.Sin, Operations.CreateComplexMatrix, target);
       RegisterSimple<DoubleComplexMatrix, DoubleComplexMatrix>(
@@ -123,7 +123,7 @@ namespace NMathAnalytics.Evaluation {
       RegisterSimple<DoubleComplexMatrix, DoubleComplexMatrix>(
         Symbols.Exponent, NMathFunctions.Exp, Operations.CreateComplexMatrix, target);
  
-      // Complex matrix 2
+      // Complex matrix log functions
       RegisterSimple<DoubleComplexMatrix, DoubleComplexMatrix>(
         "lg", x => NMathFunctions.Log(x) * (1d / NMathFunctions.Log(10d)), 
         Operations.CreateComplexMatrix, target);
@@ -146,7 +146,7 @@ namespace NMathAnalytics.Evaluation {
         "log", (b, x) => NMathFunctions.Log(x) / NMathFunctions.Log(b), 
         Operations.CreateComplexMatrix, target);
  
-      // Complex Matrix 3
+      // Complex matrix parts, norm and trace
       RegisterSimple<DoubleComplexMatrix, DoubleMatrix>(
         "Re", NMathFunctions.Real, Operations.CreateRealMatrix, target);
       RegisterSimple<DoubleComplexMatrix, DoubleMatrix>(
@@ -164,7 +164,7 @@ namespace NMathAnalytics.Evaluation {
       RegisterSimpleScalarReturn<DoubleComplexMatrix, DoubleComplex>(
         "trace", NMathFunctions.Trace, target);
  
-      // Complex matrix 4
+      // Complex matrix creation and linear algebra
       RegisterFunction(typeof(ComplexMatrixCreate), target);
       RegisterBinary<DoubleComplexMatrix, DoubleComplexMatrix, DoubleComplexMatrix>(
         "Product", NMathFunctions.Product, Operations.CreateComplexMatrix, target);

@@ -89,7 +89,7 @@ namespace NMathAnalytics.Evaluation {
       // Dot
       RegisterOperator(typeof(ComplexVectorDot), target);
 
-      // Complex Complex Matrix unary  operations
+      // Complex matrix unary operations
       RegisterUnary<DoubleComplexMatrix, DoubleComplexMatrix>(Analytics.OperatorType.Negative, x => -x, Operations.CreateComplexMatrix, target);
       RegisterUnary<DoubleComplexMatrix, DoubleComplexMatrix>(Analytics.OperatorType.Root, x => NMathFunctions.Sqrt(x), Operations.CreateComplexMatrix, target);
       RegisterUnary<DoubleComplexMatrix, DoubleComplexMatrix>(Analytics.OperatorType.Absolute, x => (DoubleComplexMatrix)NMathFunctions.Abs(x), Operations.CreateComplexMatrix, target);
