@@ -4,7 +4,6 @@ using Analytics;
 using Analytics.Formulae;
 using Analytics.Variables;
 using CenterSpace.NMath.Core;
-using NMathAnalytics;
 using ValueType = Mathematics.ValueType;
 
 namespace NMathAnalytics

@@ -4,7 +4,6 @@ using Analytics;
 using Analytics.Syntactic;
 
 using CenterSpace.NMath.Core;
-using NMathAnalytics;
 
 namespace NMathAnalytics
 {

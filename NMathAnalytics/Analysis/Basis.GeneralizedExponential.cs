@@ -4,7 +4,6 @@ using Analytics.Variables;
 using Analytics.Formulae;
 using Analytics;
 using Analytics.Syntactic;
-using NMathAnalytics.Analysis;
 
 namespace NMathAnalytics.Analysis
 {

@@ -4,7 +4,6 @@ using Analytics;
 using CenterSpace.NMath.Core;
 using Analytics.Variables;
 using Analytics.Syntactic;
-using NMathAnalytics.Analysis;
 
 namespace NMathAnalytics.Analysis
 {

@@ -3,7 +3,6 @@ using Analytics;
 using CenterSpace.NMath.Core;
 using Analytics.Variables;
 using Analytics.Syntactic;
-using NMathAnalytics.Analysis;
 
 namespace NMathAnalytics.Analysis
 {

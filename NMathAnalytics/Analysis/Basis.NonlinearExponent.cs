@@ -3,7 +3,6 @@ using Analytics.Variables;
 using Analytics.Formulae;
 using Analytics;
 using Analytics.Syntactic;
-using NMathAnalytics.Analysis;
 
 namespace NMathAnalytics.Analysis
 {

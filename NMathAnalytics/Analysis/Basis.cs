@@ -3,7 +3,6 @@ using Analytics;
 using CenterSpace.NMath.Core;
 using Analytics.Formulae;
 using Analytics.Variables;
-using NMathAnalytics.Analysis;
 using NMathAnalytics.Evaluation;
 
 namespace NMathAnalytics.Analysis

@@ -1,5 +1,4 @@
 using NMathAnalytics.Evaluation;
-using NMathAnalytics.Analysis;
 using Analytics;
 using Analytics.Syntactic;
 

@@ -1,6 +1,5 @@
 using System;
 using NMathAnalytics.Evaluation;
-using NMathAnalytics.Analysis;
 using Analytics;
 
 

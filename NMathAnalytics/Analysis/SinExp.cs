@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using NMathAnalytics.Evaluation;
-using NMathAnalytics.Analysis;
 using Analytics;
 using Analytics.Syntactic;
 

@@ -1,6 +1,5 @@
 using System;
 using Analytics;
-using NMathAnalytics;
 using CenterSpace.NMath.Core;
 
 namespace NMathAnalytics.Evaluation

@@ -1,6 +1,4 @@
 using System;
-using NMathAnalytics;
-using NMathAnalytics.Evaluation;
 using Analytics.Syntactic;
 
 namespace NMathAnalytics.Evaluation
