@@ -51,7 +51,7 @@ namespace NMathAnalytics
             x = new DoubleComplex(0, 0);
 
             // need at least one character
-            bool isComplex = !String.IsNullOrEmpty(value) && !(value.Length < 1);
+            bool isComplex = !String.IsNullOrEmpty(value);
 
             if (isComplex)
             {   // -- the imaginary symbol alone represents the unit

@@ -18,7 +18,7 @@ namespace NMathAnalytics.Analysis
         protected override string Construct()
         {
 
-            if (variables == null || variables.Length == 0 || !(coefficients != null && coefficients.Length != 0))
+            if (variables == null || variables.Length == 0 || coefficients == null || coefficients.Length == 0)
                 return string.Empty;
 
             Analytics.Expression v1 = variables[0];

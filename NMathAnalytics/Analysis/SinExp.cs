@@ -19,7 +19,7 @@ namespace NMathAnalytics.Analysis
 
         protected override string Construct()
         {
-            if (variables == null || variables.Length == 0 || !(coefficients != null && coefficients.Length != 0))
+            if (variables == null || variables.Length == 0 || coefficients == null || coefficients.Length == 0)
                 return string.Empty;
 
             Analytics.Expression v = variables[0];

@@ -34,7 +34,7 @@ namespace NMathAnalytics.Optimization {
 		public AnalyticalParametrizedFunction(string vName, string[] pNames, string function, Analytics.Variables.Variable[] constants) {
 			this.vName = vName;
 			this.function = function;
-			evaluator = new global::NMathAnalytics.Evaluation.Translator();
+			evaluator = new NMathAnalytics.Evaluation.Translator();
 			evaluator.Add(vName, 0d);
 
 			AddConstants(constants);
