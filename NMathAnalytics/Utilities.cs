@@ -73,7 +73,8 @@ namespace NMathAnalytics
 
                     if (isComplex)
                     {   // look for the plus/minus sign separating the real and imaginary parts
-                        int separatorIndex = Math.Max(value.LastIndexOf(PlusSymbol), value.LastIndexOf(MinusSymbol)); /* the later sign separates */
+                        char[] signs = { PlusSymbol, MinusSymbol };
+                        int separatorIndex = value.LastIndexOfAny(signs); /* the later sign separates */
 
                         // -- still not found ? maybe there's exponent notation in the real part
                         if (separatorIndex > 0 && Parser.IsExponentSign(value, separatorIndex))
@@ -81,8 +82,7 @@ namespace NMathAnalytics
                             int exponentSignIndex = separatorIndex;
 
                             // restart the search before the exponent sign, the later sign separates
-                            separatorIndex = Math.Max(value.LastIndexOf(PlusSymbol, exponentSignIndex-1, exponentSignIndex),
-                                                     value.LastIndexOf(MinusSymbol, exponentSignIndex - 1, exponentSignIndex));
+                            separatorIndex = value.LastIndexOfAny(signs, exponentSignIndex-1, exponentSignIndex);
                         }
 
                         string realPart = String.Empty;
